@@ -137,7 +137,7 @@ namespace EasyReplayWindows
                             pipeName: NAMED_PIPE_NAME,
                             direction: PipeDirection.InOut,
                             maxNumberOfServerInstances: 1,
-                            transmissionMode: PipeTransmissionMode.Message))
+                            transmissionMode: PipeTransmissionMode.Byte))
                         {
                             try
                             {

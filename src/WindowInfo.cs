@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 
 namespace EasyReplayWindows
 {
@@ -25,11 +26,13 @@ namespace EasyReplayWindows
         /// <summary>
         /// IUIAutomationエレメントハンドル
         /// </summary>
+        [XmlIgnore]
         public IntPtr hWnd;
 
         /// <summary>
         /// IUIAutomationエレメント親ハンドル
         /// </summary>
+        [XmlIgnore]
         public IntPtr hWndParent;
 
         /// <summary>

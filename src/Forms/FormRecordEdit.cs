@@ -434,28 +434,17 @@ namespace EasyReplayWindows.Forms
         }
 
         /// <summary>
-        /// Converts the list shown on screen into a RecordDetail, starting from the saved file when
-        /// one exists. Returns null after showing a message when any block fails CheckData or the
-        /// loop markers are unbalanced.
+        /// Converts the list shown on screen into a RecordDetail. Returns null after showing a
+        /// message when any block fails CheckData or the loop markers are unbalanced.
         /// </summary>
         private RecordDetail UserControlToRecordDetail()
         {
-            #region 記録ファイル読み込み
-            RecordDetail recordDetail;
-            // Operations are appended to whatever the file already holds, and No continues from
-            // the existing count. For example, a file with 3 operations plus 2 blocks gives
-            // numbers 4 and 5.
-            if (File.Exists(RecordDetail.GetFileName(_recordHeader.RecordNo)))
+            #region 記録ファイル作成
+            // The detail holds exactly the blocks on screen, numbered from 1.
+            RecordDetail recordDetail = new RecordDetail()
             {
-                recordDetail = RecordDetail.ReadXML(_recordHeader.RecordNo);
-            }
-            else
-            {
-                recordDetail = new RecordDetail()
-                {
-                    RecordNo = _recordHeader.RecordNo
-                };
-            }
+                RecordNo = _recordHeader.RecordNo
+            };
             #endregion
 
             LoopStart loopStart = new LoopStart();
@@ -511,8 +500,7 @@ namespace EasyReplayWindows.Forms
                 return null;
             }
 
-            // A second pass links each LoopEnd to the No of the nearest preceding LoopStart. This
-            // scans every operation, including any that were loaded from the file.
+            // A second pass links each LoopEnd to the No of the nearest preceding LoopStart.
             if (isLoopChanged)
             {
                 //ループ情報付与
@@ -1026,7 +1014,7 @@ namespace EasyReplayWindows.Forms
                 }
                 catch (Exception e2)
                 {
-                    SYTATIAMsg.Err("自動実行時の終了処理時にエラー発生", e2);
+                    JSKMsg.Err("自動実行時の終了処理時にエラー発生", e2);
                 }
 
                 // Cleanup runs even after Close, so the flags and the main window's control box
@@ -1084,9 +1072,9 @@ namespace EasyReplayWindows.Forms
 
         #region 保存間連イベント
         /// <summary>
-        /// The name must be non-empty and unique among other recordings. The detail is saved before
-        /// the header list, and a new recording gets a number one higher than the largest existing
-        /// one, or 1 when the list is empty.
+        /// The name must be non-empty and unique among other recordings. The detail is saved after
+        /// the number is given, before the header list, and a new recording gets a number one
+        /// higher than the largest existing one, or 1 when the list is empty.
         /// </summary>
         private void ButtonSave_Click(object sender, EventArgs e)
         {
@@ -1115,9 +1103,6 @@ namespace EasyReplayWindows.Forms
                     return;
                 }
 
-                // For a new recording RecordNo is still -1 at this point; the real number is
-                // assigned only when the header is added below.
-                recordDetail.SaveXML();
                 #endregion
 
                 #region 自動再生のチェック
@@ -1153,6 +1138,9 @@ namespace EasyReplayWindows.Forms
                     orgRecordHeader.Timers = _recordHeader.Timers;
                 }
                 #endregion
+                // The detail is saved under the recording's number, given above for a new one.
+                recordDetail.RecordNo = _recordHeader.RecordNo;
+                recordDetail.SaveXML();
                 recordHeaderListFile.SaveXML();
 
                 this.Close();
