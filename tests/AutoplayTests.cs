@@ -36,16 +36,29 @@ namespace EasyReplayWindows.Tests
         public void Due_timer_plays_its_recording_in_the_main_window_and_moves_on()
         {
             var tray = new FormTaskTray(true);
-            tray.Show();
             SaveTimedRecording(DateTime.Now);
 
-            tray.CheckAutoplay();
-            Assert.True(GlobalData.IsAutoReplaying);
-            var main = GlobalData.FormMain;
-            Assert.IsType<FormRecordEdit>(main.ActiveChildForm);
-            Pump(() => Find<Label>(main, "LabelWarning").Visible);
-            Pump(() => !GlobalData.IsAutoReplaying);
+            // the tray's own timer finds the due timer within about ten seconds
+            bool warned = false;
+            var started = DateTime.Now;
+            var watch = new Timer { Interval = 50 };
+            watch.Tick += (sender, e) =>
+            {
+                warned |= GlobalData.FormMain != null && GlobalData.FormMain.ActiveChildForm is FormRecordEdit && Find<Label>(GlobalData.FormMain, "LabelWarning").Visible;
+                if ((warned && !GlobalData.IsAutoReplaying) || DateTime.Now - started > TimeSpan.FromSeconds(40))
+                {
+                    watch.Stop();
+                    tray.Close();
+                }
+            };
+            watch.Start();
+            // should the message loop stop running, it is ended from outside
+            var watchdog = new System.Threading.Timer(state => Application.Exit(), null, 45000, System.Threading.Timeout.Infinite);
+            Application.Run(tray);
+            watchdog.Dispose();
 
+            Assert.True(warned);
+            var main = GlobalData.FormMain;
             Assert.Empty(Messages);
             Assert.False(File.Exists(_file));
             Assert.Same(main.FormRecordList, main.ActiveChildForm);

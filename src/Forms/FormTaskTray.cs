@@ -20,7 +20,6 @@ namespace EasyReplayWindows.Forms
         private Timer TimerAutoplay;
 
         private readonly bool _isStartup;
-        private bool _isStarted;
 
         /// <summary>
         /// 起動日時（これより前の予定は起動していなかったので実行しない）
@@ -36,16 +35,11 @@ namespace EasyReplayWindows.Forms
         }
 
         /// <summary>
-        /// この画面自体は表示しない。最初の表示要求時に起動処理を行う
+        /// 起動処理（ライセンスチェック、メイン画面表示、自動再生の確認開始）
         /// </summary>
-        protected override void SetVisibleCore(bool value)
+        protected override void OnLoad(EventArgs e)
         {
-            base.SetVisibleCore(false);
-            if (!value || _isStarted)
-            {
-                return;
-            }
-            _isStarted = true;
+            base.OnLoad(e);
 
             try
             {
@@ -63,6 +57,15 @@ namespace EasyReplayWindows.Forms
                 ShowFormMain();
             }
             TimerAutoplay.Enabled = true;
+        }
+
+        /// <summary>
+        /// この画面自体は表示しない（タスクトレイのみ）
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Hide();
         }
 
         /// <summary>
@@ -219,7 +222,9 @@ namespace EasyReplayWindows.Forms
             // 
             // FormTaskTray
             // 
+            this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "FormTaskTray";
+            this.Opacity = 0;
             this.ShowInTaskbar = false;
             this.Text = Constants.EXE_NAME;
         }
