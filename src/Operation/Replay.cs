@@ -34,6 +34,13 @@ namespace EasyReplayWindows.Operation
         public event OnExecutingHandler OnExecuting;
 
         /// <summary>
+        /// MouseEventArg.MouseType の順に対応する SendInput のフラグ
+        /// </summary>
+        private static readonly uint[] MOUSE_FLAGS = { MOUSEEVENTF_LEFTDOWN, MOUSEEVENTF_LEFTUP, MOUSEEVENTF_RIGHTDOWN, MOUSEEVENTF_RIGHTUP,
+            MOUSEEVENTF_MIDDLEDOWN, MOUSEEVENTF_MIDDLEUP, MOUSEEVENTF_XDOWN, MOUSEEVENTF_XUP,
+            MOUSEEVENTF_XDOWN, MOUSEEVENTF_XUP, MOUSEEVENTF_WHEEL, MOUSEEVENTF_WHEEL };
+
+        /// <summary>
         /// 直前に送った入力の記録時刻（入力以外の操作を挟んだらクリア）
         /// </summary>
         private uint? _lastInputTime;
@@ -212,9 +219,6 @@ namespace EasyReplayWindows.Operation
                 ClientToScreen(currentTarget, ref point);
                 SetCursorPos(point.X, point.Y);
 
-                uint[] flags = { MOUSEEVENTF_LEFTDOWN, MOUSEEVENTF_LEFTUP, MOUSEEVENTF_RIGHTDOWN, MOUSEEVENTF_RIGHTUP,
-                    MOUSEEVENTF_MIDDLEDOWN, MOUSEEVENTF_MIDDLEUP, MOUSEEVENTF_XDOWN, MOUSEEVENTF_XUP,
-                    MOUSEEVENTF_XDOWN, MOUSEEVENTF_XUP, MOUSEEVENTF_WHEEL, MOUSEEVENTF_WHEEL };
                 int type = (int)e.MouseOperationType;
                 uint mouseData = 0;
                 switch (e.MouseOperationType)
@@ -235,7 +239,7 @@ namespace EasyReplayWindows.Operation
                         break;
                 }
                 INPUT input = new INPUT { type = INPUT_MOUSE };
-                input.U.mi = new MOUSEINPUT { dwFlags = flags[type], mouseData = mouseData };
+                input.U.mi = new MOUSEINPUT { dwFlags = MOUSE_FLAGS[type], mouseData = mouseData };
                 SendInput(1, new[] { input }, Marshal.SizeOf(typeof(INPUT)));
 
                 if (type % 2 == 0 && type < (int)MouseEventArg.MouseType.WHEEL_DOWN)
