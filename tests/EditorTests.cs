@@ -6,6 +6,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -87,6 +88,14 @@ namespace EasyReplayWindows.Tests
             Assert.Same(delete, Blocks(editor)[1]);
             Assert.Same(sleep, Blocks(editor)[3]);
 
+            // pressing into a number box does not start a drag
+            var numberBox = Find<NumericUpDown>(sleep, "NumericUpDownSleepTime");
+            foreach (Control part in numberBox.Controls)
+            {
+                part.GetType().GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(part, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            }
+            Assert.Null(editor.GetType().GetField("_draggingRecordUserControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor));
+
             Call(editor, "RecordUserControl_OnCloseClick", end, EventArgs.Empty);
             Assert.Equal(3, Blocks(editor).Count);
             Assert.Equal("3", sleep.LabelNo.Text);
@@ -125,13 +134,25 @@ namespace EasyReplayWindows.Tests
             Assert.Empty(Messages);
             Assert.True(editor.IsDisposed);
 
-            editor = OpenEditor(main, "keep");
-            Find<TextBox>(editor, "TextBoxRecordName").Text = "changed";
-            Answers.Enqueue(DialogResult.Cancel);
-            Click(editor, "ButtonGoBack");
-            Assert.Equal("The contents have been changed. Do you want to return without saving?", Messages.Single());
-            Assert.False(editor.IsDisposed);
+            // a new name, an added block and a removed block each count as a change
+            foreach (Action<FormRecordEdit> change in new Action<FormRecordEdit>[] {
+                x => Find<TextBox>(x, "TextBoxRecordName").Text = "changed",
+                x => AddBlock<UserControlOperationSleep>(x),
+                x => Call(x, "RecordUserControl_OnCloseClick", Blocks(x)[0], EventArgs.Empty) })
+            {
+                editor = OpenEditor(main, "keep");
+                change(editor);
+                Answers.Enqueue(DialogResult.Cancel);
+                Click(editor, "ButtonGoBack");
+                Assert.Equal("The contents have been changed. Do you want to return without saving?", Messages.Last());
+                Assert.False(editor.IsDisposed);
+                Click(editor, "ButtonGoBack");
+                Assert.True(editor.IsDisposed);
+            }
+            Assert.Equal(6, Messages.Count);
 
+            editor = OpenEditor(main, "keep");
+            Assert.Single(Blocks(editor));
             Click(editor, "ButtonDelete");
             Assert.Empty(RecordList.ReadXML().RecordHeaders);
             Assert.False(File.Exists(RecordDetail.GetFileName(1)));
@@ -164,6 +185,7 @@ namespace EasyReplayWindows.Tests
             // the editor keeps the timers it gets from the dialog and gives them their next date on save
             var main = OpenMain();
             var editor = OpenEditor(main);
+            Assert.False(Find<Label>(editor, "LabelAutoplayWarning").Visible);
             AddBlock<UserControlOperationSleep>(editor);
             OnDialog = dialog =>
             {
@@ -177,6 +199,7 @@ namespace EasyReplayWindows.Tests
             var saved = Header("timed").Timers.Single();
             Assert.True(saved.Sun && saved.Sat);
             Assert.Equal(Utils.SetNextDate(saved), saved.NextDate);
+            Assert.True(Find<Label>(OpenEditor(main), "LabelAutoplayWarning").Visible);
         }
     }
 }

@@ -142,6 +142,7 @@ namespace EasyReplayWindows.Forms
             ButtonSave.Text = "Save".GetLocalString();
             ButtonGoBack.Text = "Go back".GetLocalString();
             LabelAutoplayWarning.Text = "Autoplay will not occur when this screen is open.".GetLocalString();
+            ShowLabelAutoplayWarning();
 
             ShowAdditionsPossibleList();
             if (_recordHeader.RecordNo != -1)
@@ -415,12 +416,13 @@ namespace EasyReplayWindows.Forms
             userControlChildControl.Add(userControl);
             foreach (Control childControl in userControlChildControl)
             {
-                // The close label and the editable inputs keep their own mouse behaviour. If drag
-                // handlers were attached to them, clicking into a text box or number box would
-                // start a drag.
+                // The close label and the editable inputs, including the parts inside a number box,
+                // keep their own mouse behaviour. If drag handlers were attached to them, clicking
+                // into a text box or number box would start a drag.
                 if (childControl != userControl.LabelClose
                     && childControl.GetType() != typeof(TextBox)
                     && childControl.GetType() != typeof(NumericUpDown)
+                    && !(childControl.Parent is NumericUpDown)
                     && childControl.GetType() != typeof(PictureBox))
                 {
                     childControl.MouseDown += new MouseEventHandler(RecordUserControl_MouseDown);
@@ -587,6 +589,7 @@ namespace EasyReplayWindows.Forms
                 // Removing the block fires ControlRemoved, which disables Play and Save when the
                 // list becomes empty.
                 FlowLayoutPanelRecordList.Controls.Remove((UserControlOperationBase)sender);
+                _isDataChanged = true;
                 SetRecordDetailNo();
             }
             catch (Exception ex)
@@ -674,6 +677,7 @@ namespace EasyReplayWindows.Forms
                     }
                     previousControl = orgUserControl;
                 }
+                _isDataChanged = true;
                 SetRecordDetailNo();
             }
             catch (Exception ex)
@@ -929,6 +933,13 @@ namespace EasyReplayWindows.Forms
                     return;
                 }
 
+                // A block that fails its check shows its message and nothing is played.
+                RecordDetail playRecordDetail = UserControlToRecordDetail();
+                if (playRecordDetail == null)
+                {
+                    return;
+                }
+
                 GlobalData.IsManualReplaying = true;
                 ChangeUserControlEnabled(false);
 
@@ -939,9 +950,7 @@ namespace EasyReplayWindows.Forms
 
                 Replay replay = new Replay();
                 replay.OnExecuting += new Replay.OnExecutingHandler(Replay_OnExecuting);
-                // If UserControlToRecordDetail fails it shows its message and returns null, which
-                // is then passed to Start.
-                RecordDetail recordDetail = await replay.Start(UserControlToRecordDetail());
+                RecordDetail recordDetail = await replay.Start(playRecordDetail);
 
                 // Only saved recordings get a last execution date and have their played result
                 // written back. First throws if the header was removed from the list meanwhile.

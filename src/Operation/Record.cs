@@ -21,6 +21,11 @@ namespace EasyReplayWindows.Operation
         /// </summary>
         private IntPtr _recordWindow;
 
+        /// <summary>
+        /// 記録開始時の操作数（それまでの操作には追加しない）
+        /// </summary>
+        private int _startCount;
+
         // フックのデリゲートはフック中に回収されないよう保持する
         private HookProc _mouseHookProc;
         private HookProc _keyboardHookProc;
@@ -33,6 +38,7 @@ namespace EasyReplayWindows.Operation
         public void StartRecording(IntPtr hWnd, RecordDetail recordDetail)
         {
             _recordDetail = recordDetail;
+            _startCount = recordDetail.Operations.Count;
             _recordWindow = GetAncestor(hWnd, GA_ROOT);
             _mouseHookProc = MouseHookProc;
             _keyboardHookProc = KeyboardHookProc;
@@ -158,11 +164,11 @@ namespace EasyReplayWindows.Operation
         }
 
         /// <summary>
-        /// 最後の操作が同じ種類ならそれを返す
+        /// 今回の記録で追加した最後の操作が同じ種類ならそれを返す
         /// </summary>
         private T GetLastOperation<T>() where T : OperationBase
         {
-            return _recordDetail.Operations.LastOrDefault()?.MainOperation as T;
+            return _recordDetail.Operations.Skip(_startCount).LastOrDefault()?.MainOperation as T;
         }
 
         private T AddOperation<T>(T operation) where T : OperationBase

@@ -41,7 +41,7 @@ namespace EasyReplayWindows.Operation
             MOUSEEVENTF_XDOWN, MOUSEEVENTF_XUP, MOUSEEVENTF_WHEEL, MOUSEEVENTF_WHEEL };
 
         /// <summary>
-        /// 直前に送った入力の記録時刻（入力以外の操作を挟んだらクリア）
+        /// 直前に送った入力の記録時刻（操作ごとにクリア）
         /// </summary>
         private uint? _lastInputTime;
 
@@ -72,6 +72,7 @@ namespace EasyReplayWindows.Operation
                 OperationData operation = operations[i];
                 OperationBase main = operation.MainOperation;
                 IntPtr hWnd = IntPtr.Zero;
+                _lastInputTime = null;
                 if (main is Mouse mouse && mouse.MouseOperations.Count > 0)
                 {
                     OperationTarget target = mouse.MouseOperations[0].OperationInfo;
@@ -85,10 +86,6 @@ namespace EasyReplayWindows.Operation
                 else if (main is Keyboard)
                 {
                     main.PlayedImage = Utils.GetActiveWindowImage();
-                }
-                else
-                {
-                    _lastInputTime = null;
                 }
 
                 OnExecuting?.Invoke(this, new ExecutingEventArgs { No = operation.No, PlayedImage = main.PlayedImage });
