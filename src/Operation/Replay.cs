@@ -41,11 +41,6 @@ namespace EasyReplayWindows.Operation
             MOUSEEVENTF_XDOWN, MOUSEEVENTF_XUP, MOUSEEVENTF_WHEEL, MOUSEEVENTF_WHEEL };
 
         /// <summary>
-        /// 直前に送った入力の記録時刻（操作ごとにクリア）
-        /// </summary>
-        private uint? _lastInputTime;
-
-        /// <summary>
         /// 再生を別スレッドで開始し、再生した記録内容を返す
         /// </summary>
         public Task<RecordDetail> Start(RecordDetail recordDetail)
@@ -72,7 +67,6 @@ namespace EasyReplayWindows.Operation
                 OperationData operation = operations[i];
                 OperationBase main = operation.MainOperation;
                 IntPtr hWnd = IntPtr.Zero;
-                _lastInputTime = null;
                 if (main is Mouse mouse && mouse.MouseOperations.Count > 0)
                 {
                     OperationTarget target = mouse.MouseOperations[0].OperationInfo;
@@ -180,24 +174,25 @@ namespace EasyReplayWindows.Operation
         }
 
         /// <summary>
-        /// 記録時の間隔を空ける
+        /// 同じ操作内の直前の入力（lastTime）からの、記録時の間隔を空ける
         /// </summary>
-        private void WaitInterval(uint time)
+        private static void WaitInterval(uint time, ref uint? lastTime)
         {
-            if (_lastInputTime.HasValue)
+            if (lastTime.HasValue)
             {
-                Wait((int)(time - _lastInputTime.Value));
+                Wait((int)(time - lastTime.Value));
             }
-            _lastInputTime = time;
+            lastTime = time;
         }
 
         private void PlayMouse(Mouse mouse, IntPtr hWnd)
         {
             IntPtr currentTarget = hWnd;
             OperationTarget currentInfo = mouse.MouseOperations.Count > 0 ? mouse.MouseOperations[0].OperationInfo : null;
+            uint? lastTime = null;
             foreach (MouseEventArg e in mouse.MouseOperations)
             {
-                WaitInterval(e.Time);
+                WaitInterval(e.Time, ref lastTime);
                 if (IsStopped)
                 {
                     return;
@@ -248,9 +243,10 @@ namespace EasyReplayWindows.Operation
 
         private void PlayKeyboard(Keyboard keyboard)
         {
+            uint? lastTime = null;
             foreach (KeyEventArg e in keyboard.KeyOperations)
             {
-                WaitInterval(e.Time);
+                WaitInterval(e.Time, ref lastTime);
                 if (IsStopped)
                 {
                     return;
