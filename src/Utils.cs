@@ -450,11 +450,10 @@ namespace EasyReplayWindows
         /// <returns></returns>
         public static ImageData GetImageData(IntPtr hWnd, OperationTarget operationInfo = null)
         {
+            // 画面画像
+            Bitmap img = null;
             try
             {
-                // 画面画像
-                Bitmap img;
-
                 // アクティブウィンドウの位置取得
                 NativeMethods.RECT rect = Win32APIWrapper.GetWindowPosition(hWnd);
 
@@ -465,22 +464,28 @@ namespace EasyReplayWindows
                 {
                     if (operationInfo != null)
                     {
-                        Graphics g = Graphics.FromImage(img);
-                        // The window image is redrawn from the screen at the window's position so
-                        // it matches what the user sees.
-                        g.CopyFromScreen(new Point(rect.Left, rect.Top), new Point(0, 0), img.Size);
+                        using (Graphics g = Graphics.FromImage(img))
+                        {
+                            // The window image is redrawn from the screen at the window's position so
+                            // it matches what the user sees.
+                            g.CopyFromScreen(new Point(rect.Left, rect.Top), new Point(0, 0), img.Size);
 
-                        // クリック位置を赤色で囲い発見しやすい画像にする
-                        Pen p = new Pen(Color.Red, 2);
-                        // Draws a 20x20 box centred on the click point in client coordinates.
-                        g.DrawRectangle(p, operationInfo.ClickClientX - 10, operationInfo.ClickClientY - 10, 20, 20);
+                            // クリック位置を赤色で囲い発見しやすい画像にする
+                            using (Pen p = new Pen(Color.Red, 2))
+                            {
+                                // Draws a 20x20 box centred on the click point in client coordinates.
+                                g.DrawRectangle(p, operationInfo.ClickClientX - 10, operationInfo.ClickClientY - 10, 20, 20);
+                            }
+                        }
                     }
 
                     return new ImageData(img);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                img?.Dispose();
+                JSKLog.Err("ウィンドウ画像の取得に失敗", ex);
             }
 
             // Returns null when capture fails or any exception occurs.
@@ -551,8 +556,8 @@ namespace EasyReplayWindows
                 {
                     text += ((IntPtr)value).ConvertIntPtrToHexString();
                 }
-                // 変数がListならば{}表記化して表示する
-                else if (vartype.IsGenericType && vartype.GetGenericTypeDefinition() == typeof(List<>))
+                // 変数がListならば{}表記化して表示する(nullのListは普通の変数と同じく空文字)
+                else if (value != null && vartype.IsGenericType && vartype.GetGenericTypeDefinition() == typeof(List<>))
                 {
                     // 要素数を取得してループを開始する
                     int count = (int)vartype.GetProperty("Count").GetValue(value, null);

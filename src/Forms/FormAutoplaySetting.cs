@@ -102,6 +102,7 @@ namespace EasyReplayWindows.Forms
             {
                 var userControlTimer = (UserControlTimer)sender;
                 FlowLayoutPanel1.Controls.Remove(userControlTimer);
+                userControlTimer.Dispose();
             }
             catch (Exception ex)
             {

@@ -288,7 +288,10 @@ namespace EasyReplayWindows.Forms
 
             // 一覧に追加
             FlowLayoutPanelAdditionsPossibleList.SuspendLayout();
+            // 前回表示したコントロールは破棄する
+            List<Control> oldControls = FlowLayoutPanelAdditionsPossibleList.Controls.Cast<Control>().ToList();
             FlowLayoutPanelAdditionsPossibleList.Controls.Clear();
+            oldControls.ForEach(x => x.Dispose());
             int newWidth = Utils.GetChildUserControlWidth(FlowLayoutPanelAdditionsPossibleList);
             // Palette order follows ManualAdditionOrderNo, not reflection order.
             foreach (UserControlOperationBase userControl
@@ -321,7 +324,10 @@ namespace EasyReplayWindows.Forms
         private void ShowRecordedList(RecordDetail recordDetail)
         {
             FlowLayoutPanelRecordList.SuspendLayout();
+            // 前回表示したコントロールは破棄する
+            List<Control> oldControls = FlowLayoutPanelRecordList.Controls.Cast<Control>().ToList();
             FlowLayoutPanelRecordList.Controls.Clear();
+            oldControls.ForEach(x => x.Dispose());
             if (recordDetail != null)
             {
                 //記録内容が指定されている場合のみ
@@ -589,6 +595,7 @@ namespace EasyReplayWindows.Forms
                 // Removing the block fires ControlRemoved, which disables Play and Save when the
                 // list becomes empty.
                 FlowLayoutPanelRecordList.Controls.Remove((UserControlOperationBase)sender);
+                ((UserControlOperationBase)sender).Dispose();
                 _isDataChanged = true;
                 SetRecordDetailNo();
             }
@@ -713,6 +720,7 @@ namespace EasyReplayWindows.Forms
             _formRecordUserControlDraggingImage.MinimumSize = _draggingRecordUserControl.Size;
             _formRecordUserControlDraggingImage.SetImage(editingImage);
             _mouseDownRecordUserControlPoint = e.Location;
+            _scrollRecordUserControlMoveDiff = 0;
 
             _formRecordUserControlDraggingImage.MomentTopMost();
             _formRecordUserControlDraggingImage.Show();
