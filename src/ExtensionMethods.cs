@@ -105,17 +105,17 @@ namespace EasyReplayWindows
                 // empty.
                 if (sender is Control)
                 {
-                    Control button = sender as Control;
-                    msg = button.Text;
+                    Control control = sender as Control;
+                    msg = control.Text;
                     if (msg == null || msg == "")
                     {
-                        msg = button.Name;
+                        msg = control.Name;
                     }
                 }
                 else if (sender is ToolStripItem)
                 {
                     ToolStripItem item = sender as ToolStripItem;
-                    msg = (sender as ToolStripItem).Text;
+                    msg = item.Text;
                     if (msg == null || msg == "")
                     {
                         msg = item.Name;
