@@ -52,17 +52,17 @@ namespace EasyReplayWindows.Forms
                 // back to the end.
                 MoveLastLabelAdd();
 
-                this.Text = ExtensionMethods.GetLocalString("Autoplay settings");
-                LabelTime.Text = ExtensionMethods.GetLocalString("Time");
-                LabelDayOfWeek.Text = ExtensionMethods.GetLocalString("Day of week");
-                LabelAdd.Text = ExtensionMethods.GetLocalString("Add");
-                ButtonCancel.Text = ExtensionMethods.GetLocalString("Cancel");
-                ButtonSave.Text = ExtensionMethods.GetLocalString("Save");
-                LabelMessage.Text = ExtensionMethods.GetLocalString("If your computer is not turned on at the time you set here, it will not run");
+                this.Text = "Autoplay settings".GetLocalString();
+                LabelTime.Text = "Time".GetLocalString();
+                LabelDayOfWeek.Text = "Day of week".GetLocalString();
+                LabelAdd.Text = "Add".GetLocalString();
+                ButtonCancel.Text = "Cancel".GetLocalString();
+                ButtonSave.Text = "Save".GetLocalString();
+                LabelMessage.Text = "If your computer is not turned on at the time you set here, it will not run".GetLocalString();
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "FormAutoplaySetting_Load");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -83,7 +83,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "LabelAdd_Click");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -106,7 +106,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "Timer_OnCloseClick");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -144,7 +144,7 @@ namespace EasyReplayWindows.Forms
                     {
                         text += "\r\n" + string.Format("Hour: {0}, Minute: {1}", x.Hour, x.Minute);
                     }
-                    ExtensionMethods.MsgBoxErr(ExtensionMethods.GetLocalString("There are multiple identical combinations of hours and minutes") + text, this, null, "ButtonSave_Click");
+                    ("There are multiple identical combinations of hours and minutes".GetLocalString() + text).MsgBoxErr(this);
                     return;
                 }
 
@@ -157,7 +157,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "ButtonSave_Click");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 

@@ -36,7 +36,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "FormRecordList_Load");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -66,9 +66,9 @@ namespace EasyReplayWindows.Forms
             DataGridViewList.ResumeLayout();
             DataGridViewList.ClearSelection();
 
-            ButtonRecordingStart.Text = ExtensionMethods.GetLocalString("Start a new recording");
-            ColumnRecordingName.HeaderText = ExtensionMethods.GetLocalString("Recording name");
-            ColumnLastPlayedDate.HeaderText = ExtensionMethods.GetLocalString("Last played date");
+            ButtonRecordingStart.Text = "Start a new recording".GetLocalString();
+            ColumnRecordingName.HeaderText = "Recording name".GetLocalString();
+            ColumnLastPlayedDate.HeaderText = "Last played date".GetLocalString();
 
             // ライセンスの状態
             ButtonRecordingStart.Enabled = GlobalData.IsLicenseActive;
@@ -110,7 +110,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "DataGridViewList_CellClick");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -138,7 +138,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "ButtonRecordingStart_Click");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -164,7 +164,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, "LabelLicenseInvalid_Click");
+                sender.MsgBoxErrClick(this, ex);
             }
         }
     }

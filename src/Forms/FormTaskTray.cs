@@ -152,7 +152,7 @@ namespace EasyReplayWindows.Forms
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex);
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 

@@ -22,8 +22,8 @@ namespace EasyReplayWindows.Forms.UserControls
         public UserControlOperationBase()
         {
             InitializeComponent();
-            LabelImageRecord.Text = ("At the time of recording").GetLocalString();
-            LabelPlayedImage.Text = ("At the time of playback").GetLocalString();
+            LabelImageRecord.Text = "At the time of recording".GetLocalString();
+            LabelPlayedImage.Text = "At the time of playback".GetLocalString();
         }
 
         private void UserControlOperationBase_Load(object sender, EventArgs e)
@@ -119,7 +119,7 @@ namespace EasyReplayWindows.Forms.UserControls
 
         public string ShowErrorMessageNotInput(Label labelInputDescription)
         {
-            var msg = $"[{LabelNo.Text} {LabelTitle.Text}]\r\n" + ("Please enter XXX").GetLocalString().Replace("XXX", labelInputDescription.Text);
+            var msg = $"[{LabelNo.Text} {LabelTitle.Text}]\r\n" + "Please enter XXX".GetLocalString().Replace("XXX", labelInputDescription.Text);
             msg.MsgBoxErr(this);
             return msg;
         }
@@ -134,7 +134,7 @@ namespace EasyReplayWindows.Forms.UserControls
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex);
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -146,7 +146,7 @@ namespace EasyReplayWindows.Forms.UserControls
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex);
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
@@ -158,7 +158,7 @@ namespace EasyReplayWindows.Forms.UserControls
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex);
+                sender.MsgBoxErrClick(this, ex);
             }
         }
 
