@@ -102,15 +102,15 @@ namespace EasyReplayWindows.Forms.UserControls
         #region 曜日チェックボックスのCheckChanged時イベント
         private void SetCheckBoxEvent(bool set = true)
         {
-            foreach (CheckBox chek in _allCheckBoxes)
+            foreach (CheckBox checkBox in _allCheckBoxes)
             {
                 if (set == true)
                 {
-                    chek.CheckedChanged += CheckBox_CheckedChanged;
+                    checkBox.CheckedChanged += CheckBox_CheckedChanged;
                 }
                 else
                 {
-                    chek.CheckedChanged -= CheckBox_CheckedChanged;
+                    checkBox.CheckedChanged -= CheckBox_CheckedChanged;
                 }
             }
         }
@@ -128,9 +128,9 @@ namespace EasyReplayWindows.Forms.UserControls
             //一旦CheckChangedイベントを取り除いておく
             SetCheckBoxEvent(false);
 
-            foreach (CheckBox chek in _allCheckBoxes)
+            foreach (CheckBox checkBox in _allCheckBoxes)
             {
-                chek.Checked = CheckBoxAll.Checked;
+                checkBox.Checked = CheckBoxAll.Checked;
             }
 
             //CheckChangedイベントを再度登録しておく
@@ -148,21 +148,21 @@ namespace EasyReplayWindows.Forms.UserControls
             try
             {
                 //チェックが外れているチェックボックスがあるか判定
-                bool hasChecked = _allCheckBoxes.Where(x => x.Checked == false).Any();
+                bool hasUnchecked = _allCheckBoxes.Where(x => x.Checked == false).Any();
 
                 //チェック状態を変更しても、チェック状態が連動してほかのテキストボックスのチェックが外れないように
                 //一旦CheckChangedイベントを取り除いておく
                 SetCheckBoxAllEvent(false);
                 // All's handler is detached first so this assignment does not write back to the
                 // days; otherwise unchecking Mon with all seven checked would clear all seven.
-                CheckBoxAll.Checked = !hasChecked;
+                CheckBoxAll.Checked = !hasUnchecked;
 
                 //CheckChangedイベントを再度登録しておく
                 SetCheckBoxAllEvent();
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+                sender.MsgBoxErrClick(this, ex);
             }
         }
         #endregion
@@ -194,7 +194,7 @@ namespace EasyReplayWindows.Forms.UserControls
             {
                 // "XXX" in the localized text is replaced by the entry number to name the failing
                 // entry.
-                ExtensionMethods.MsgBoxErr("Please specify one or more days of the week".GetLocalString().Replace("XXX", no.ToString()), this, null, "CheckData");
+                "Please specify one or more days of the week".GetLocalString().Replace("XXX", no.ToString()).MsgBoxErr(this);
                 return false;
             }
             return true;
@@ -238,7 +238,7 @@ namespace EasyReplayWindows.Forms.UserControls
             }
             catch (Exception ex)
             {
-                ExtensionMethods.MsgBoxErrClick(sender, this, ex, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+                sender.MsgBoxErrClick(this, ex);
             }
         }
         #endregion
