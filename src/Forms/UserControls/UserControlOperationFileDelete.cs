@@ -12,7 +12,7 @@ namespace EasyReplayWindows.Forms.UserControls
             OperationData = new FileDelete();
             IsManualAdditionOK = true;
             ManualAdditionOrderNo = 11;
-            LabelFilePath.Text = ("Path of the file to be deleted").GetLocalString();
+            LabelFilePath.Text = "Path of the file to be deleted".GetLocalString();
         }
 
         public override void ShowData()

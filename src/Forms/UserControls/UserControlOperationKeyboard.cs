@@ -22,8 +22,8 @@ namespace EasyReplayWindows.Forms.UserControls
             InitializeComponent();
             OperationData = new Keyboard();
             IsShowCapture = true;
-            LabelKeyboard.Text = ("Keystroke details").GetLocalString();
-            ToolTip1.SetToolTip(TextBoxKeyboard, ("Keyboard actions cannot be edited, so if you want to change them, you will need to re-record them.").GetLocalString());
+            LabelKeyboard.Text = "Keystroke details".GetLocalString();
+            ToolTip1.SetToolTip(TextBoxKeyboard, "Keyboard actions cannot be edited, so if you want to change them, you will need to re-record them.".GetLocalString());
         }
 
         public override void ShowData()
@@ -40,7 +40,7 @@ namespace EasyReplayWindows.Forms.UserControls
                         continue;
                     if (convertedKey == prevConvertedKey && IsShiftCtrlAlt(convertedKey))
                         continue;
-                    text = text + ConvertKeyCodeToString(operation) + " ";
+                    text = text + convertedKey + " ";
                     prevConvertedKey = convertedKey;
                 }
             }
@@ -61,18 +61,18 @@ namespace EasyReplayWindows.Forms.UserControls
         /// <returns></returns>
         private string ConvertKeyCodeToString(KeyEventArg e)
         {
-            if (e.KeyCode >= 65 && e.KeyCode <= 90) //A～Z
+            if (e.KeyCode >= (int)Keys.A && e.KeyCode <= (int)Keys.Z)
             {
                 // 文字の場合はキーアップ情報を削除
                 if (e.Down == false)
                     return "";
                 return _keysConverter.ConvertToString(e.KeyCode);
             }
-            if (e.KeyCode == 160 || e.KeyCode == 161)
+            if (e.KeyCode == (int)Keys.LShiftKey || e.KeyCode == (int)Keys.RShiftKey)
                 return SHIFT + (e.Down ? DOWN : UP);
-            if (e.KeyCode == 162 || e.KeyCode == 163)
+            if (e.KeyCode == (int)Keys.LControlKey || e.KeyCode == (int)Keys.RControlKey)
                 return CTRL + (e.Down ? DOWN : UP);
-            if (e.KeyCode == 164 || e.KeyCode == 165)
+            if (e.KeyCode == (int)Keys.LMenu || e.KeyCode == (int)Keys.RMenu)
                 return ALT + (e.Down ? DOWN : UP);
 
             // 文字の場合はキーアップ情報を削除
