@@ -199,7 +199,7 @@ namespace EasyReplayWindows.Forms
             // operation. Adding a new class is enough to make it appear in both lists.
             return Assembly.GetAssembly(typeof(UserControlOperationBase))
                                 .GetTypes()
-                                .Where(t => t.IsClass && !t.IsAbstract && t.IsSubclassOf(typeof(UserControls.UserControlOperationBase))).ToList();
+                                .Where(t => t.IsClass && !t.IsAbstract && t.IsSubclassOf(typeof(UserControlOperationBase))).ToList();
         }
 
         /// <summary>
@@ -372,11 +372,11 @@ namespace EasyReplayWindows.Forms
                         OperationBase recordedOperation = userControl.OperationData;
                         if (recordedOperation.ImageData != null)
                         {
-                            userControl.PictureBoxImageRecord.Image = (Image)recordedOperation.ImageData.WindowImage;
+                            userControl.PictureBoxImageRecord.Image = recordedOperation.ImageData.WindowImage;
                         }
                         if (recordedOperation.PlayedImage != null)
                         {
-                            userControl.PictureBoxPlayedImage.Image = (Image)recordedOperation.PlayedImage.WindowImage;
+                            userControl.PictureBoxPlayedImage.Image = recordedOperation.PlayedImage.WindowImage;
                         }
                     }
 
@@ -749,8 +749,7 @@ namespace EasyReplayWindows.Forms
                 newY = 0;
             }
 
-            Point newPoint = new Point(newX, newY);
-            _formRecordUserControlDraggingImage.Location = new Point(newPoint.X, newPoint.Y);
+            _formRecordUserControlDraggingImage.Location = new Point(newX, newY);
 
 
             _formRecordUserControlDraggingImage.MomentTopMost();
@@ -868,7 +867,7 @@ namespace EasyReplayWindows.Forms
                     }
 
                     //記録内容は記録する時にクリアされる
-                    if (ExtensionMethods.MsgBoxQuestion("Do you want to start recording?".GetLocalString(), this) != DialogResult.OK)
+                    if ("Do you want to start recording?".GetLocalString().MsgBoxQuestion(this) != DialogResult.OK)
                     {
                         return;
                     }
@@ -936,7 +935,7 @@ namespace EasyReplayWindows.Forms
                 Utils.SetAllEnable(disableButtons, false);
 
                 //再生前確認
-                if (_autoReplayTimer == null && ExtensionMethods.MsgBoxQuestion("Playback will start. Are you sure?".GetLocalString(), this) != DialogResult.OK)
+                if (_autoReplayTimer == null && "Playback will start. Are you sure?".GetLocalString().MsgBoxQuestion(this) != DialogResult.OK)
                 {
                     return;
                 }
@@ -970,14 +969,13 @@ namespace EasyReplayWindows.Forms
                     recordHeader.LastExecuteDate = _recordHeader.LastExecuteDate = DateTime.Now;
                     recordHeaderListFile.SaveXML();
 
-                    RecordDetail detailRecord = RecordDetail.ReadXML(_recordDetail.RecordNo);
                     recordDetail.SaveXML();
                 }
 
                 //再生状態を解除
-                foreach (var userControl in FlowLayoutPanelRecordList.Controls)
+                foreach (UserControlOperationBase userControl in FlowLayoutPanelRecordList.Controls)
                 {
-                    ((UserControlOperationBase)userControl).BackColor = Color.LightBlue;
+                    userControl.BackColor = Color.LightBlue;
                 }
                 if (_autoReplayTimer == null)
                 {
@@ -985,16 +983,16 @@ namespace EasyReplayWindows.Forms
                     if (GlobalData.IsForceStopPlay)
                     {
                         //強制的に停止させた場合
-                        ExtensionMethods.MsgBoxWarn("Playback has been interrupted".GetLocalString(), this);
+                        "Playback has been interrupted".GetLocalString().MsgBoxWarn(this);
                     }
                     else if (GlobalData.IsPlayedError)
                     {
                         //エラーで停止した場合
-                        ExtensionMethods.MsgBoxWarn("Playback was interrupted (An error occurred during playback.)".GetLocalString().Replace("XXX", "\r\n" + GlobalData.PlayedErrorMessage), this);
+                        "Playback was interrupted (An error occurred during playback.)".GetLocalString().Replace("XXX", "\r\n" + GlobalData.PlayedErrorMessage).MsgBoxWarn(this);
                     }
                     else
                     {
-                        ExtensionMethods.MsgBoxInfo("Playback completed".GetLocalString(), this);
+                        "Playback completed".GetLocalString().MsgBoxInfo(this);
                     }
                 }
             }
@@ -1072,7 +1070,7 @@ namespace EasyReplayWindows.Forms
                         if (e.PlayedImage != null)
                         {
                             //再生時の画像がある場合
-                            userControl.PictureBoxPlayedImage.Image = (Image)e.PlayedImage.WindowImage;
+                            userControl.PictureBoxPlayedImage.Image = e.PlayedImage.WindowImage;
                         }
 
                         //スクロールバーを該当位置に移動
@@ -1100,14 +1098,14 @@ namespace EasyReplayWindows.Forms
                 string newRecordName = TextBoxRecordName.Text;
                 if (newRecordName == "")
                 {
-                    ExtensionMethods.MsgBoxErr("Please enter XXX".GetLocalString().Replace("XXX", LabelRecordName.Text), this);
+                    "Please enter XXX".GetLocalString().Replace("XXX", LabelRecordName.Text).MsgBoxErr(this);
                     return;
                 }
 
                 RecordList recordHeaderListFile = RecordList.ReadXML();
                 if (recordHeaderListFile.RecordHeaders.Where(x => x.RecordName == newRecordName && x.RecordNo != _recordHeader.RecordNo).Any())
                 {
-                    ExtensionMethods.MsgBoxErr("XXX is already registered. Please choose a different name".GetLocalString().Replace("XXX", LabelRecordName.Text), this);
+                    "XXX is already registered. Please choose a different name".GetLocalString().Replace("XXX", LabelRecordName.Text).MsgBoxErr(this);
                     return;
                 }
 
@@ -1171,7 +1169,7 @@ namespace EasyReplayWindows.Forms
         private void ButtonDelete_Click(object sender, EventArgs e)
         {
             //削除前確認
-            if (ExtensionMethods.MsgBoxQuestion("Delete. Are you sure?".GetLocalString(), this) != DialogResult.OK)
+            if ("Delete. Are you sure?".GetLocalString().MsgBoxQuestion(this) != DialogResult.OK)
             {
                 return;
             }
@@ -1191,7 +1189,7 @@ namespace EasyReplayWindows.Forms
 
         private void ButtonGoBack_Click(object sender, EventArgs e)
         {
-            if (_isDataChanged && ExtensionMethods.MsgBoxQuestion("The contents have been changed. Do you want to return without saving?".GetLocalString(), this) != DialogResult.OK)
+            if (_isDataChanged && "The contents have been changed. Do you want to return without saving?".GetLocalString().MsgBoxQuestion(this) != DialogResult.OK)
             {
                 return;
             }
