@@ -99,7 +99,7 @@ namespace EasyReplayWindows
                 try
                 {
                     // 新規にMutexを作成した場合はこのツールが終了する場合のみMutexを解放
-                    if (mutex != null & createNew)
+                    if (mutex != null && createNew)
                     {
                         JSKLog.Info("Mutex解除");
                         mutex.ReleaseMutex();

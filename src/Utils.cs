@@ -375,10 +375,10 @@ namespace EasyReplayWindows
         /// <returns></returns>
         public static bool IsAutoplaySet()
         {
-            var readXML = RecordList.ReadXML();
+            var recordList = RecordList.ReadXML();
 
             // The result is true when at least one record has a timer.
-            return readXML.RecordHeaders.Where(x => x.Timers.Count > 0).Any();
+            return recordList.RecordHeaders.Where(x => x.Timers.Count > 0).Any();
         }
 
         /// <summary>
@@ -604,7 +604,7 @@ namespace EasyReplayWindows
         {
             // Matches public int fields of the given type, which are read as static constants,
             // against the value and takes the first.
-            FieldInfo field = t.GetFields().Where(x => x.FieldType == typeof(int) && int.Parse(x.GetValue(x).ToString()) == value).
+            FieldInfo field = t.GetFields().Where(x => x.FieldType == typeof(int) && (int)x.GetValue(null) == value).
                     FirstOrDefault();
 
             if (field == null)

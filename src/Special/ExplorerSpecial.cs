@@ -23,10 +23,8 @@ namespace EasyReplayWindows.Special
         /// <returns></returns>
         public static bool IsNotParentHWndControls(string className, string parentClassName)
         {
-            // The non-short-circuit | means all three checks always run; the result is the same as
-            // with ||.
-            if (IsTargetDesktop(className, parentClassName) |
-                IsTargetTaskTray(className, parentClassName) |
+            if (IsTargetDesktop(className, parentClassName) ||
+                IsTargetTaskTray(className, parentClassName) ||
                 IsTargetStart(className, parentClassName))
             {
                 return true;

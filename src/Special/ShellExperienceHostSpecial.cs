@@ -13,7 +13,7 @@ namespace EasyReplayWindows.Special
         public static bool IsShellExperienceHost(string exeFullPath)
         {
             // Both sides are lowercased, so the check ignores case.
-            return exeFullPath.ToLower().EndsWith((@"\ShellExperienceHost.exe").ToLower());
+            return exeFullPath.ToLower().EndsWith(@"\ShellExperienceHost.exe".ToLower());
         }
 
         /// <summary>
