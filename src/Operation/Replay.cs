@@ -48,10 +48,7 @@ namespace EasyReplayWindows.Operation
             GlobalData.PlayedDataClear();
             return Task.Run(() =>
             {
-                if (recordDetail != null)
-                {
-                    Play(recordDetail.Operations);
-                }
+                Play(recordDetail.Operations);
                 return recordDetail;
             });
         }
